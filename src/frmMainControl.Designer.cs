@@ -358,7 +358,7 @@ namespace Mbox2Pst
 			{
 				PersonalStorage pst = Aspose.Email.Outlook.Pst.PersonalStorage.Create(this.txtOut.Text.Trim(), FileFormatVersion.Unicode);
 
-				int index = this.txtOut.Text.LastIndexOf('\\');
+				int index = this.txtOut.Text.LastIndexOf(Path.DirectorySeparatorChar);
 				string strOutputFileName = this.txtOut.Text.Substring(index+1);
 				pst.Store.ChangeDisplayName(strOutputFileName);
 
@@ -366,7 +366,7 @@ namespace Mbox2Pst
 				{
 					if(this.bValidLicense)break;
 					pBar_Increment(iFileIndex+1);
-					index = arrFilNames[iFileIndex].ToString().LastIndexOf('\\');
+					index = arrFilNames[iFileIndex].ToString().LastIndexOf(Path.DirectorySeparatorChar);
 					FolderInfo subFolder=null;
 					if(index != -1)
 					{
@@ -885,7 +885,7 @@ namespace Mbox2Pst
 												PdfGState gState = new PdfGState();
 												gState.FillOpacity = 0.4f;
 												cb.SetGState(gState);
-												cb.SetColorFill(iTextSharp.text.BaseColor.BLUE);
+												cb.SetColorFill(iTextSharp.text.BaseColor.Blue);
 												cb.BeginText();
 												cb.ShowTextAligned(Element.ALIGN_CENTER, @"MBOX TO PST CONVERTER" , psize.Width / 2, psize.Height / 2, 45);
 												cb.EndText();
@@ -943,7 +943,7 @@ namespace Mbox2Pst
 				{
 					if(this.bValidLicense)break;
 					string strSubFolderName = String.Empty;
-					int iIndex = arrFilNames[iFileIndex].ToString().LastIndexOf('\\');
+					int iIndex = arrFilNames[iFileIndex].ToString().LastIndexOf(Path.DirectorySeparatorChar);
 					if(iIndex != -1)
 					{
 						//Get the only file name !!
@@ -994,7 +994,7 @@ namespace Mbox2Pst
 				{
 					if(this.bValidLicense)break;
 					string strSubFolderName = String.Empty;
-					int iIndex = arrFilNames[iFileIndex].ToString().LastIndexOf('\\');
+					int iIndex = arrFilNames[iFileIndex].ToString().LastIndexOf(Path.DirectorySeparatorChar);
 					if(iIndex != -1)
 					{
 						//Get the only file name !!
@@ -1045,7 +1045,7 @@ namespace Mbox2Pst
 				{
 					if(this.bValidLicense)break;
 					string strSubFolderName = String.Empty;
-					int index = arrFilNames[iFileIndex].ToString().LastIndexOf('\\');
+					int index = arrFilNames[iFileIndex].ToString().LastIndexOf(Path.DirectorySeparatorChar);
 					if(index != -1)
 					{
 						//Get the only file name !!
@@ -1095,7 +1095,7 @@ namespace Mbox2Pst
 				{
 					if(this.bValidLicense)break;
 					string strSubFolderName = String.Empty;
-					int index = arrFilNames[iFileIndex].ToString().LastIndexOf('\\');
+					int index = arrFilNames[iFileIndex].ToString().LastIndexOf(Path.DirectorySeparatorChar);
 					if(index != -1)
 					{
 						//Get the only file name !!
@@ -1148,7 +1148,7 @@ namespace Mbox2Pst
 				{
 					if(this.bValidLicense)break;
 					string strSubFolderName = String.Empty;
-					int iIndex = arrFilNames[iFileIndex].ToString().LastIndexOf('\\');
+					int iIndex = arrFilNames[iFileIndex].ToString().LastIndexOf(Path.DirectorySeparatorChar);
 					if(iIndex != -1)
 					{
 						//Get the only file name !!
@@ -1349,7 +1349,7 @@ namespace Mbox2Pst
 		}
 		private string fnGetPathPool(string strLongPath)
 		{   //only returns the  path
-			int iIndex = strLongPath.LastIndexOf("\\");
+			int iIndex = strLongPath.LastIndexOf(Path.DirectorySeparatorChar);
 			return iIndex != -1 ? strLongPath.Substring(0,iIndex) : strLongPath; 
 		}
 		private string CapStr(string strParam)
