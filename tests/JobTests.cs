@@ -46,7 +46,7 @@ namespace Mbox2Pst.Tests
 		}
 
 		[Fact]
-		public void OutputKindAndNamingRuleReachTheConversion()
+		public void ChosenKindAndNamingRuleReachTheConversionToEml()
 		{
 			using(Window oWindow = new Window())
 			{
