@@ -552,7 +552,7 @@ namespace Mbox2Pst
 											string strEncoding = string.Empty;
 											try
 											{
-												strEncoding = lEmailMsg.BodyEncoding.ToString();
+												strEncoding = lEmailMsg.BodyEncoding.WebName;
 											}
 											catch
 											{
@@ -710,7 +710,7 @@ namespace Mbox2Pst
 										string strEncoding = string.Empty;
 										try
 										{
-											strEncoding = lEmailMsg.BodyEncoding.ToString();
+											strEncoding = lEmailMsg.BodyEncoding.WebName;
 										}
 										catch
 										{

@@ -117,6 +117,7 @@ namespace Mbox2Pst.Tests
 				string strText = Run("pdftotext", "\"" + Path.Combine(strFolder, "1.pdf") + "\" -");
 				Assert.Contains("Message 1", strText);
 				Assert.Contains("Body of message 1.", strText);
+				Assert.Contains("To: \"Zo\u00eb Receiver\"", strText);
 				Assert.Contains("MBOXTOPSTCONVERTER", strText.Replace(" ", "").Replace("\n", ""));
 				Assert.Contains("notes-1.txt", Run("pdfdetach", "-list \"" + Path.Combine(strFolder, "1.pdf") + "\""));
 			}
@@ -146,6 +147,7 @@ namespace Mbox2Pst.Tests
 				Assert.Contains("<b>From: </b>\"Sender 1\" <sender1@example.com>", strHtml);
 				Assert.Contains("<p> <b>Subject: </b>Message 1</p>", strHtml);
 				Assert.Contains("<p> <b>Attachments: </b>notes-1.txt;</p>", strHtml);
+				Assert.Contains("charset=utf-8", strHtml);
 				Assert.Contains("Body of message 1.", strHtml);
 			}
 		}

@@ -137,16 +137,16 @@ namespace Mbox2Pst.Tests
 			return strPath;
 		}
 
-		// Message i: its subject is "Message i"; odd ones carry the attachment notes-i.txt; the
-		// first has a body line "From the start", which the MBOX file quotes as ">From the start".
+		// Message i: its subject is "Message i", it goes to a UTF-8 name; odd ones carry the attachment notes-i.txt;
+		// the first has a body line "From the start", which the MBOX file quotes as ">From the start".
 		public static string Message(int i)
 		{
-			string strHead = "From: Sender " + i + " <sender" + i + "@example.com>\nTo: Receiver <to@example.com>\n"
+			string strHead = "From: Sender " + i + " <sender" + i + "@example.com>\nTo: Zo\u00eb Receiver <to@example.com>\n"
 				+ "Subject: Message " + i + "\nDate: Mon, 7 Dec 2026 10:" + (i % 60).ToString("00") + ":05 +0000\nMIME-Version: 1.0\n";
 			string strBody = "Body of message " + i + ".\n" + (i == 0 ? ">From the start\n" : "");
 			if(i % 2 == 0)
 				return strHead + "Content-Type: text/plain; charset=utf-8\n\n" + strBody;
-			return strHead + "Content-Type: multipart/mixed; boundary=\"b\"\n\n--b\nContent-Type: text/plain\n\n" + strBody
+			return strHead + "Content-Type: multipart/mixed; boundary=\"b\"\n\n--b\nContent-Type: text/plain; charset=utf-8\n\n" + strBody
 				+ "--b\nContent-Type: text/plain; name=\"notes-" + i + ".txt\"\nContent-Disposition: attachment; filename=\"notes-" + i + ".txt\"\n"
 				+ "Content-Transfer-Encoding: base64\n\n" + System.Convert.ToBase64String(Encoding.ASCII.GetBytes("Notes of message " + i)) + "\n--b--\n";
 		}
