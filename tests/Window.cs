@@ -70,11 +70,6 @@ namespace Mbox2Pst.Tests
 			return (T)typeof(frmMainControl).GetField(strName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(this.Form);
 		}
 
-		public void SetField(string strName, object oValue)
-		{
-			typeof(frmMainControl).GetField(strName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).SetValue(this.Form, oValue);
-		}
-
 		public object Call(string strName, params object[] aoArgs)
 		{
 			return typeof(frmMainControl).GetMethod(strName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(this.Form, aoArgs);

@@ -25,7 +25,7 @@ namespace Aspose.Email.Formats.Mbox
 			DateTime dtDate = oMail.Message.Date.UtcDateTime;
 			string strFromLine = string.Format(CultureInfo.InvariantCulture, "From {0} {1:ddd MMM} {2,2} {1:HH:mm:ss yyyy}\n",
 				oSender == null ? "MAILER-DAEMON" : oSender.Address, dtDate, dtDate.Day);
-			Write(System.Text.Encoding.ASCII.GetBytes(strFromLine), 0, strFromLine.Length);
+			this.oOut.Write(System.Text.Encoding.ASCII.GetBytes(strFromLine), 0, strFromLine.Length);
 
 			MemoryStream oMessage = new MemoryStream();
 			oMail.Message.WriteTo(new FormatOptions { NewLineFormat = NewLineFormat.Unix }, oMessage);
@@ -40,17 +40,12 @@ namespace Aspose.Email.Formats.Mbox
 					iQuotes++;
 				if(iEnd - iQuotes >= 5 && System.Text.Encoding.ASCII.GetString(abData, iQuotes, 5) == "From ")
 					this.oOut.WriteByte((byte)'>');
-				Write(abData, iPos, iEnd - iPos);
+				this.oOut.Write(abData, iPos, iEnd - iPos);
 				iPos = iEnd;
 			}
 			if(abData.Length > 0 && abData[abData.Length - 1] != '\n')
 				this.oOut.WriteByte((byte)'\n');
 			this.oOut.WriteByte((byte)'\n');
-		}
-
-		private void Write(byte[] abData, int iOffset, int iCount)
-		{
-			this.oOut.Write(abData, iOffset, iCount);
 		}
 
 		public void Dispose()
