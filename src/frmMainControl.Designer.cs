@@ -452,6 +452,8 @@ namespace Mbox2Pst
 									string strFilePath = String.Empty;
 									strFileName = CreateFileName(lEmailMsg, iIndex);
 									strFilePath = folderPath + '\\' + strFileName + ".msg";
+									if(File.Exists(strFilePath))
+										strFilePath = folderPath + '\\' + (iMessgCounter).ToString() + ".msg";
 									try
 									{
 										using(FileStream file = File.Create (strFilePath))
@@ -480,6 +482,8 @@ namespace Mbox2Pst
 										string strFilePath = String.Empty;
 										strFileName = CreateFileName(lEmailMsg, iIndex);
 										strFilePath = folderPath + '\\' + strFileName + StringResources.GetString(2098);
+										if(File.Exists(strFilePath))
+											strFilePath = folderPath + '\\' + (iMessgCounter).ToString() + StringResources.GetString(2098);
 										try
 										{
 											using(FileStream file = File.Create (strFilePath))
@@ -509,6 +513,8 @@ namespace Mbox2Pst
 											string strFolderHTML = String.Empty;
 											strFileNameHTML = CreateFileName(lEmailMsg, iIndex);
 											strFolderHTML = folderPath + '\\' + strFileNameHTML + ".html";
+											if(File.Exists(strFolderHTML))
+												strFolderHTML = folderPath + '\\' + (iMessgCounter).ToString() + ".html";
 											try
 											{
 												using(FileStream file = File.Create (strFolderHTML))
@@ -647,6 +653,8 @@ namespace Mbox2Pst
 										strFilePath = folderPath + '\\' + strFileName + StringResources.GetString(2506);
 									else
 										strFilePath = folderPath + '\\' + strFileName + ".eml";
+									if(File.Exists(strFilePath))
+										strFilePath = folderPath + '\\' + (iMessgCounter).ToString() + (this.iMboxMDocuments == 3 ? StringResources.GetString(2506) : ".eml");
 									try
 									{
 										using(FileStream file = File.Create (strFilePath))
@@ -796,6 +804,8 @@ namespace Mbox2Pst
 										string strFilePathPDF = String.Empty;        
 										strFileNamePDF = CreateFileName(lEmailMsg, iIndex);
 										strFilePathPDF = folderPath + '\\' + strFileNamePDF + ".pdf";
+										if(File.Exists(strFilePathPDF))
+											strFilePathPDF = folderPath + '\\' + (iMessgCounter).ToString() +".pdf";
 
 										try
 										{

@@ -80,9 +80,10 @@ namespace Mbox2Pst.Tests
 		{
 			using(Window oWindow = new Window())
 			{
-				string strOutput = oWindow.Convert(Data.Input(), 1, 0);
+				string strOutput = oWindow.Convert(Data.Twice(Data.Input()), 1, 0);
 				string[] astrMsg = Files(Path.Combine(strOutput, "a.mbox"), "*.msg");
 				Assert.Equal(3, astrMsg.Length);
+				Assert.Equal(new[] { "2.msg", "Message 0 7_12_2026.msg" }, Files(Path.Combine(strOutput, "c.mbox"), "*").Select(Path.GetFileName));
 				string strEml = Path.Combine(Data.NewFolder(), "back.eml");
 				MsgKit.Converter.ConvertMsgToEml(astrMsg[1], strEml);
 				MimeMessage oBack = MimeMessage.Load(strEml);
@@ -97,9 +98,10 @@ namespace Mbox2Pst.Tests
 		{
 			using(Window oWindow = new Window())
 			{
-				string strOutput = oWindow.Convert(Data.Input(), 3, 9);
+				string strOutput = oWindow.Convert(Data.Twice(Data.Input()), 3, 0);
 				string[] astrEmlx = Files(Path.Combine(strOutput, "b.mbox"), "*");
-				Assert.Equal(new[] { "0", "1" }, astrEmlx.Select(Path.GetFileName));
+				Assert.Equal(new[] { "Message 0 7_12_2026", "Message 1 7_12_2026" }, astrEmlx.Select(Path.GetFileName));
+				Assert.Equal(new[] { "2", "Message 0 7_12_2026" }, Files(Path.Combine(strOutput, "c.mbox"), "*").Select(Path.GetFileName));
 				Assert.Equal("Message 1", MimeMessage.Load(astrEmlx[1]).Subject);
 			}
 		}
@@ -111,15 +113,16 @@ namespace Mbox2Pst.Tests
 			{
 				string strInput = Data.NewFolder();
 				Data.Mbox(strInput, "a.mbox", 2);
-				string strOutput = oWindow.Convert(strInput, 4, 9);
+				string strOutput = oWindow.Convert(Data.Twice(strInput), 4, 0);
 				string strFolder = Path.Combine(strOutput, "a.mbox");
-				Assert.Equal(new[] { "0.pdf", "1.pdf" }, Directory.GetFiles(strFolder).Select(Path.GetFileName).OrderBy(s => s));
-				string strText = Run("pdftotext", "\"" + Path.Combine(strFolder, "1.pdf") + "\" -");
+				Assert.Equal(new[] { "Message 0 7_12_2026.pdf", "Message 1 7_12_2026.pdf" }, Files(strFolder, "*").Select(Path.GetFileName));
+				Assert.Equal(new[] { "2.pdf", "Message 0 7_12_2026.pdf" }, Files(Path.Combine(strOutput, "c.mbox"), "*").Select(Path.GetFileName));
+				string strText = Run("pdftotext", "\"" + Path.Combine(strFolder, "Message 1 7_12_2026.pdf") + "\" -");
 				Assert.Contains("Message 1", strText);
 				Assert.Contains("Body of message 1.", strText);
 				Assert.Contains("To: \"Zo\u00eb Receiver\"", strText);
 				Assert.Contains("MBOXTOPSTCONVERTER", strText.Replace(" ", "").Replace("\n", ""));
-				Assert.Contains("notes-1.txt", Run("pdfdetach", "-list \"" + Path.Combine(strFolder, "1.pdf") + "\""));
+				Assert.Contains("notes-1.txt", Run("pdfdetach", "-list \"" + Path.Combine(strFolder, "Message 1 7_12_2026.pdf") + "\""));
 			}
 		}
 
@@ -140,9 +143,10 @@ namespace Mbox2Pst.Tests
 		{
 			using(Window oWindow = new Window())
 			{
-				string strOutput = oWindow.Convert(Data.Input(), 6, 9);
+				string strOutput = oWindow.Convert(Data.Twice(Data.Input()), 6, 0);
 				string[] astrHtml = Files(Path.Combine(strOutput, "a.mbox"), "*");
-				Assert.Equal(new[] { "0.html", "1.html", "2.html" }, astrHtml.Select(Path.GetFileName));
+				Assert.Equal(new[] { "Message 0 7_12_2026.html", "Message 1 7_12_2026.html", "Message 2 7_12_2026.html" }, astrHtml.Select(Path.GetFileName));
+				Assert.Equal(new[] { "2.html", "Message 0 7_12_2026.html" }, Files(Path.Combine(strOutput, "c.mbox"), "*").Select(Path.GetFileName));
 				string strHtml = File.ReadAllText(astrHtml[1]);
 				Assert.Contains("<b>From: </b>\"Sender 1\" <sender1@example.com>", strHtml);
 				Assert.Contains("<p> <b>Subject: </b>Message 1</p>", strHtml);
@@ -157,9 +161,10 @@ namespace Mbox2Pst.Tests
 		{
 			using(Window oWindow = new Window())
 			{
-				string strOutput = oWindow.Convert(Data.Input(), 7, 9);
+				string strOutput = oWindow.Convert(Data.Twice(Data.Input()), 7, 0);
 				string[] astrMhtml = Files(Path.Combine(strOutput, "a.mbox"), "*");
-				Assert.Equal(new[] { "0", "1", "2" }, astrMhtml.Select(Path.GetFileName));
+				Assert.Equal(new[] { "Message 0 7_12_2026", "Message 1 7_12_2026", "Message 2 7_12_2026" }, astrMhtml.Select(Path.GetFileName));
+				Assert.Equal(new[] { "2", "Message 0 7_12_2026" }, Files(Path.Combine(strOutput, "c.mbox"), "*").Select(Path.GetFileName));
 				MimeMessage oMhtml = MimeMessage.Load(astrMhtml[2]);
 				Assert.Equal("Message 2", oMhtml.Subject);
 				Assert.Contains("Body of message 2.", oMhtml.HtmlBody);

@@ -164,5 +164,13 @@ namespace Mbox2Pst.Tests
 			Mbox(strFolder, "b.mbox", 2);
 			return strFolder;
 		}
+
+		// Adds c.mbox, message 0 twice: each naming rule but the last gives both the same name.
+		public static string Twice(string strFolder)
+		{
+			string strPath = Mbox(strFolder, "c.mbox", 1);
+			File.AppendAllText(strPath, File.ReadAllText(strPath));
+			return strFolder;
+		}
 	}
 }
