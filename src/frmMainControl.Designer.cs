@@ -580,7 +580,7 @@ namespace Mbox2Pst
 											{
 												if(((Aspose.Email.Mail.MailAddress)lEmailMsg.From).ToString().Length > 0)
 													strHtmlTag += "<b>From: </b>"
-														+ ((Aspose.Email.Mail.MailAddress)lEmailMsg.From).ToString()
+														+ System.Net.WebUtility.HtmlEncode(((Aspose.Email.Mail.MailAddress)lEmailMsg.From).ToString())
 														+ "</p>";
 											}
 											catch
@@ -590,7 +590,7 @@ namespace Mbox2Pst
 											{
 												if(((Aspose.Email.Mail.MailAddressCollection)lEmailMsg.To).ToString().Length > 0)
 													strHtmlTag +=  "<b>To: </b>"
-														+ ((Aspose.Email.Mail.MailAddressCollection)lEmailMsg.To).ToString()
+														+ System.Net.WebUtility.HtmlEncode(((Aspose.Email.Mail.MailAddressCollection)lEmailMsg.To).ToString())
 														+ "</p>";
 											}
 											catch
@@ -601,7 +601,7 @@ namespace Mbox2Pst
 												int iNrOfAddr = (lEmailMsg.CC).Count;
 												if(iNrOfAddr > 0)
 													strHtmlTag +=  "<b>CC: </b>"
-														+ ((Aspose.Email.Mail.MailAddressCollection)lEmailMsg.CC).ToString()
+														+ System.Net.WebUtility.HtmlEncode(((Aspose.Email.Mail.MailAddressCollection)lEmailMsg.CC).ToString())
 														+ "</p>";
 											}
 											catch
@@ -612,7 +612,7 @@ namespace Mbox2Pst
 												int iNrOfAddr = (lEmailMsg.Bcc).Count;
 												if(iNrOfAddr > 0)
 													strHtmlTag +=  "<b>BCC: </b>"
-														+ ((Aspose.Email.Mail.MailAddressCollection)lEmailMsg.Bcc).ToString()
+														+ System.Net.WebUtility.HtmlEncode(((Aspose.Email.Mail.MailAddressCollection)lEmailMsg.Bcc).ToString())
 														+ "</p>";
 											}
 											catch
@@ -740,7 +740,7 @@ namespace Mbox2Pst
 										{
 											if(((Aspose.Email.Mail.MailAddress)lEmailMsg.From).ToString().Length > 0)
 												strHtmlTag1 += "<b>From: </b>"
-													+ ((Aspose.Email.Mail.MailAddress)lEmailMsg.From).ToString()
+													+ System.Net.WebUtility.HtmlEncode(((Aspose.Email.Mail.MailAddress)lEmailMsg.From).ToString())
 													+ "</p>";
 										}
 										catch
@@ -750,7 +750,7 @@ namespace Mbox2Pst
 										{
 											if(((Aspose.Email.Mail.MailAddressCollection)lEmailMsg.To).ToString().Length > 0)
 												strHtmlTag1 +=  "<b>To: </b>"
-													+ ((Aspose.Email.Mail.MailAddressCollection)lEmailMsg.To).ToString()
+													+ System.Net.WebUtility.HtmlEncode(((Aspose.Email.Mail.MailAddressCollection)lEmailMsg.To).ToString())
 													+ "</p>";
 										}
 										catch
@@ -761,7 +761,7 @@ namespace Mbox2Pst
 											int iNrOfAddr1 = (lEmailMsg.CC).Count;
 											if(iNrOfAddr1 > 0)
 												strHtmlTag1 +=  "<b>CC: </b>"
-													+ ((Aspose.Email.Mail.MailAddressCollection)lEmailMsg.CC).ToString()
+													+ System.Net.WebUtility.HtmlEncode(((Aspose.Email.Mail.MailAddressCollection)lEmailMsg.CC).ToString())
 													+ "</p>";
 										}
 										catch
@@ -772,7 +772,7 @@ namespace Mbox2Pst
 											int iNrOfAddr1 = (lEmailMsg.Bcc).Count;
 											if(iNrOfAddr1 > 0)
 												strHtmlTag1 +=  "<b>BCC: </b>"
-													+ ((Aspose.Email.Mail.MailAddressCollection)lEmailMsg.Bcc).ToString()
+													+ System.Net.WebUtility.HtmlEncode(((Aspose.Email.Mail.MailAddressCollection)lEmailMsg.Bcc).ToString())
 													+ "</p>";
 										}
 										catch

@@ -120,7 +120,7 @@ namespace Mbox2Pst.Tests
 				string strText = Run("pdftotext", "\"" + Path.Combine(strFolder, "Message 1 7_12_2026.pdf") + "\" -");
 				Assert.Contains("Message 1", strText);
 				Assert.Contains("Body of message 1.", strText);
-				Assert.Contains("To: \"Zo\u00eb Receiver\"", strText);
+				Assert.Contains("To: \"Zo\u00eb Receiver\" <to@example.com>", strText);
 				Assert.Contains("MBOXTOPSTCONVERTER", strText.Replace(" ", "").Replace("\n", ""));
 				Assert.Contains("notes-1.txt", Run("pdfdetach", "-list \"" + Path.Combine(strFolder, "Message 1 7_12_2026.pdf") + "\""));
 			}
@@ -148,7 +148,7 @@ namespace Mbox2Pst.Tests
 				Assert.Equal(new[] { "Message 0 7_12_2026.html", "Message 1 7_12_2026.html", "Message 2 7_12_2026.html" }, astrHtml.Select(Path.GetFileName));
 				Assert.Equal(new[] { "2.html", "Message 0 7_12_2026.html" }, Files(Path.Combine(strOutput, "c.mbox"), "*").Select(Path.GetFileName));
 				string strHtml = File.ReadAllText(astrHtml[1]);
-				Assert.Contains("<b>From: </b>\"Sender 1\" <sender1@example.com>", strHtml);
+				Assert.Contains("<b>From: </b>&quot;Sender 1&quot; &lt;sender1@example.com&gt;", strHtml);
 				Assert.Contains("<p> <b>Subject: </b>Message 1</p>", strHtml);
 				Assert.Contains("<p> <b>Attachments: </b>notes-1.txt;</p>", strHtml);
 				Assert.Contains("charset=utf-8", strHtml);
