@@ -1431,8 +1431,9 @@ namespace Mbox2Pst
 				else
 					txtOut.Enabled=false;
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message);
 			}
 		}
 
