@@ -1311,7 +1311,7 @@ namespace Mbox2Pst
 		{
 			try
 			{
-				if(!txtInb.InvokeRequired)
+				if(!this.InvokeRequired)
 				{
 					this.arrEmailList.Clear();
 					this.lblFilesFound.Focus();

@@ -2,6 +2,7 @@ using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using MimeKit;
 using Xunit;
@@ -51,12 +52,17 @@ namespace Mbox2Pst.Tests
 			using(Window oWindow = new Window())
 			{
 				Assert.False(oWindow.Field<ComboBox>("cbFormat").Enabled);
+				Thread oResetBy = null;
+				oWindow.Field<TextBox>("txtOut").TextChanged += (oSender, oArgs) => oResetBy = Thread.CurrentThread;
 				string strOutput = oWindow.Convert(Data.Input(), 2, 9);
 				Assert.Equal(new[] { "0.eml", "1.eml", "2.eml" }, Files(Path.Combine(strOutput, "a.mbox"), "*").Select(Path.GetFileName));
 				MimeMessage oFirst = MimeMessage.Load(Path.Combine(strOutput, "a.mbox", "0.eml"));
 				Assert.Equal("Message 0", oFirst.Subject);
 				Assert.Contains("\nFrom the start", oFirst.TextBody);
 				Assert.Equal(2, Files(Path.Combine(strOutput, "b.mbox"), "*.eml").Length);
+				// the window is reset after the conversion by its own thread, not the conversion's
+				Assert.Equal("", oWindow.Field<TextBox>("txtOut").Text);
+				Assert.Same(Thread.CurrentThread, oResetBy);
 			}
 		}
 
