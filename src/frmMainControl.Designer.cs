@@ -27,7 +27,7 @@ namespace Mbox2Pst
 	{
 		#region Private members
 
-		private bool bValidLicense;
+		private bool bAborted;
 		private string strAppPath = string.Empty;
 		private string strKeyPath = string.Empty;
 		private string Title = string.Empty;
@@ -364,7 +364,7 @@ namespace Mbox2Pst
 
 				for(int iFileIndex = 0 ; iFileIndex < arrFilNames.Count ; iFileIndex++)
 				{
-					if(this.bValidLicense)break;
+					if(this.bAborted)break;
 					pBar_Increment(iFileIndex+1);
 					index = arrFilNames[iFileIndex].ToString().LastIndexOf(Path.DirectorySeparatorChar);
 					FolderInfo subFolder=null;
@@ -380,7 +380,7 @@ namespace Mbox2Pst
 				pst.Dispose();
 
 				string strMsg;
-				if(this.bValidLicense)
+				if(this.bAborted)
 					strMsg = "Conversion Aborted ";
 				else 
 					strMsg = "Conversion Completed ";
@@ -426,7 +426,7 @@ namespace Mbox2Pst
 					{
 						try
 						{
-							if(this.bValidLicense)break;
+							if(this.bAborted)break;
 							if(this.isTrailVersion && iMessgCounter>=25)break;
 							iMessgCounter+=1;
 							pBar_StatusMsgsCounter(iMessgCounter);
@@ -951,7 +951,7 @@ namespace Mbox2Pst
 				//Iterate for n number of files
 				for(int iFileIndex = 0 ; iFileIndex < arrFilNames.Count ; iFileIndex++)
 				{
-					if(this.bValidLicense)break;
+					if(this.bAborted)break;
 					string strSubFolderName = String.Empty;
 					int iIndex = arrFilNames[iFileIndex].ToString().LastIndexOf(Path.DirectorySeparatorChar);
 					if(iIndex != -1)
@@ -968,7 +968,7 @@ namespace Mbox2Pst
 
 				}//End For Loop  
 				string strMsg;
-				if(this.bValidLicense)
+				if(this.bAborted)
 					strMsg = "Conversion Aborted ";
 				else
 					strMsg = "Conversion Completed ";
@@ -1002,7 +1002,7 @@ namespace Mbox2Pst
 			{
 				for(int iFileIndex = 0 ; iFileIndex < arrFilNames.Count ; iFileIndex++)
 				{
-					if(this.bValidLicense)break;
+					if(this.bAborted)break;
 					string strSubFolderName = String.Empty;
 					int iIndex = arrFilNames[iFileIndex].ToString().LastIndexOf(Path.DirectorySeparatorChar);
 					if(iIndex != -1)
@@ -1018,7 +1018,7 @@ namespace Mbox2Pst
 					ReadFolderStructure(1,iFileIndex,null,strSubFolderPath,null);
 				}//End For Loop  
 				string strMsg;
-				if(this.bValidLicense)
+				if(this.bAborted)
 					strMsg = "Conversion Aborted ";
 				else
 					strMsg = "Conversion Completed ";
@@ -1053,7 +1053,7 @@ namespace Mbox2Pst
 				int iFileIndex = 0;
 				while(iFileIndex < arrFilNames.Count)
 				{
-					if(this.bValidLicense)break;
+					if(this.bAborted)break;
 					string strSubFolderName = String.Empty;
 					int index = arrFilNames[iFileIndex].ToString().LastIndexOf(Path.DirectorySeparatorChar);
 					if(index != -1)
@@ -1070,7 +1070,7 @@ namespace Mbox2Pst
 					iFileIndex++;
 				}//End Loop  
 				string strMsg;
-				if(this.bValidLicense)
+				if(this.bAborted)
 					strMsg = "Conversion Aborted ";
 				else
 					strMsg = "Conversion Completed ";
@@ -1103,7 +1103,7 @@ namespace Mbox2Pst
 				int iFileIndex = 0;
 				while(iFileIndex < arrFilNames.Count)
 				{
-					if(this.bValidLicense)break;
+					if(this.bAborted)break;
 					string strSubFolderName = String.Empty;
 					int index = arrFilNames[iFileIndex].ToString().LastIndexOf(Path.DirectorySeparatorChar);
 					if(index != -1)
@@ -1123,7 +1123,7 @@ namespace Mbox2Pst
 					iFileIndex++;
 				}//End Loop  
 				string strMsg;
-				if(this.bValidLicense)
+				if(this.bAborted)
 					strMsg = "Conversion Aborted ";
 				else
 					strMsg = "Conversion Completed ";
@@ -1156,7 +1156,7 @@ namespace Mbox2Pst
 				int iFileIndex = 0;
 				while(iFileIndex < arrFilNames.Count)
 				{
-					if(this.bValidLicense)break;
+					if(this.bAborted)break;
 					string strSubFolderName = String.Empty;
 					int iIndex = arrFilNames[iFileIndex].ToString().LastIndexOf(Path.DirectorySeparatorChar);
 					if(iIndex != -1)
@@ -1173,7 +1173,7 @@ namespace Mbox2Pst
 					iFileIndex++;
 				}//End Loop  
 				string strMsg;
-				if(this.bValidLicense)
+				if(this.bAborted)
 					strMsg = "Conversion Aborted ";
 				else
 					strMsg = "Conversion Completed ";
@@ -1329,7 +1329,7 @@ namespace Mbox2Pst
 					this.lblFilesFound.Text = String.Empty;
 					this.label5.Text =  String.Empty;
 					this.btnOpen.Text = "Start";
-					this.bValidLicense = false;
+					this.bAborted = false;
 					this.cbFormat.Enabled = true;
 					this.cbFileFormat.Enabled = true;
 					btnCancelSaving.Visible = false;
@@ -1448,9 +1448,9 @@ namespace Mbox2Pst
 					MessageBoxButtons btns = MessageBoxButtons.YesNo;
 					DialogResult dgrUserSel = MessageBox.Show(strMessage,strAppPath, btns,MessageBoxIcon.Question);
 					if(dgrUserSel == DialogResult.Yes)
-						this.bValidLicense = true ;
+						this.bAborted = true ;
 					else 
-						this.bValidLicense = false;
+						this.bAborted = false;
 					if(oThread!=null)oThread.Resume();
 				}
 				else
@@ -1620,9 +1620,9 @@ namespace Mbox2Pst
 				MessageBoxButtons btns = MessageBoxButtons.YesNo;
 				DialogResult dgrUserSel = MessageBox.Show(strMessage,strAppPath, btns,MessageBoxIcon.Question);
 				if(dgrUserSel == DialogResult.Yes)
-					this.bValidLicense = true ;
+					this.bAborted = true ;
 				else 
-					this.bValidLicense = false;  
+					this.bAborted = false;  
 				if(oThread != null)oThread.Resume();
 			}
 		}
