@@ -35,8 +35,8 @@ namespace Mbox2Pst
 		private bool isTrailVersion = false;
 		private System.Threading.Thread oThread;
 		private string strSelectedShortFileName = "";
-		private int iMboxFolders = 0;
-		private int iMboxMDocuments = 0;
+		private int iNamingRule = 0;
+		private int iOutputFormat = 0;
 		private string strSelectedFolderPath = "";
 
 		private ArrayList arrFilNames = new ArrayList();
@@ -217,10 +217,10 @@ namespace Mbox2Pst
 				picBuy.Enabled = false;
 			}
 			this.Text = this.Title;
-			iMboxFolders=0;
+			iNamingRule=0;
 			cbFormat.SelectedIndex =0;
 			cbFileFormat.SelectedIndex=0;
-			iMboxMDocuments = 0;
+			iOutputFormat = 0;
 			cbFormat.Enabled = false;
 			btnOpen1.Focus();
 			return true;
@@ -310,43 +310,43 @@ namespace Mbox2Pst
 			}
 
 			//Check Naming Convention
-			if(this.iMboxFolders == 0)
+			if(this.iNamingRule == 0)
 			{
 				strFileName =  strSubject + " " + strDay + "_" + strMon + "_" + strYear ;
 			}
-			else if(this.iMboxFolders == 1)
+			else if(this.iNamingRule == 1)
 			{
 				strFileName =  strFrom + " " + strSubject + " " +strYear + "_" + strMon + "_" +strDay ; 
 			}
-			else if(this.iMboxFolders == 2)
+			else if(this.iNamingRule == 2)
 			{
 				strFileName =  strFrom + " " + strSubject + " " +strDay + "_" + strMon + "_" +strYear;
 			}
-			else if(this.iMboxFolders == 3)
+			else if(this.iNamingRule == 3)
 			{
 				strFileName =  strDay + "_" + strMon + "_" + strYear + " " + strFrom + " " + strSubject;
 			}
-			else if(this.iMboxFolders == 4)
+			else if(this.iNamingRule == 4)
 			{
 				strFileName =  strYear + "_" + strMon + "_" + strDay + " " + strHour + " " + strMin + " " + strSec + " " + strFrom + " " + strSubject ;
 			}
-			else if(this.iMboxFolders == 5)
+			else if(this.iNamingRule == 5)
 			{
 				strFileName =  strYear + "_" + strMon + "_" + strDay + "_" + strHour + strMin ;
 			}
-			else if(this.iMboxFolders == 6)
+			else if(this.iNamingRule == 6)
 			{
 				strFileName =  strFrom + " " + strYear + "_" + strMon + "_" +strDay + "_" + strHour + strMin;
 			}
-			else if(this.iMboxFolders == 7)
+			else if(this.iNamingRule == 7)
 			{
 				strFileName =  strMon + "_" + strDay + "_" + strYear + " " + strSubject + " " + strFrom;
 			}
-			else if(this.iMboxFolders == 8)
+			else if(this.iNamingRule == 8)
 			{
 				strFileName =  strYear + "_" + strMon + "_" + strDay + " " + strFrom + " " + strSubject ;
 			}
-			else if(this.iMboxFolders == 9)
+			else if(this.iNamingRule == 9)
 				strFileName =  iIndex.ToString();
 
 			return strFileName; 
@@ -475,7 +475,7 @@ namespace Mbox2Pst
 								}
 								else if(iSavingType == 3)
 								{
-									if(this.iMboxMDocuments == 7)
+									if(this.iOutputFormat == 7)
 									{
 										//.mhtml
 										string strFileName = String.Empty;
@@ -649,12 +649,12 @@ namespace Mbox2Pst
 									string strFileName = String.Empty;
 									string strFilePath = String.Empty;
 									strFileName = CreateFileName(lEmailMsg, iIndex);
-									if(this.iMboxMDocuments == 3)
+									if(this.iOutputFormat == 3)
 										strFilePath = folderPath + '\\' + strFileName + StringResources.GetString(2506);
 									else
 										strFilePath = folderPath + '\\' + strFileName + ".eml";
 									if(File.Exists(strFilePath))
-										strFilePath = folderPath + '\\' + (iMessgCounter).ToString() + (this.iMboxMDocuments == 3 ? StringResources.GetString(2506) : ".eml");
+										strFilePath = folderPath + '\\' + (iMessgCounter).ToString() + (this.iOutputFormat == 3 ? StringResources.GetString(2506) : ".eml");
 									try
 									{
 										using(FileStream file = File.Create (strFilePath))
@@ -669,7 +669,7 @@ namespace Mbox2Pst
 
 									if(File.Exists(strFilePath)) 
 										File.Delete(strFilePath);
-									else if(this.iMboxMDocuments == 3)
+									else if(this.iOutputFormat == 3)
 										strFilePath = folderPath + '\\' + (iMessgCounter).ToString() + StringResources.GetString(2506);
 									else       
 										strFilePath = folderPath + '\\' + (iMessgCounter).ToString() + ".eml";
@@ -1468,23 +1468,23 @@ namespace Mbox2Pst
 						{
 							if(this.strOutputType == StringResources.GetString(6817))
 							{
-								if(this.iMboxMDocuments == 2 || this.iMboxMDocuments == 3)
+								if(this.iOutputFormat == 2 || this.iOutputFormat == 3)
 								{
 									oThread = new Thread(new ThreadStart(this.ConvertToEML));
 								}
-								else if(this.iMboxMDocuments == 1)
+								else if(this.iOutputFormat == 1)
 								{
 									oThread = new Thread(new ThreadStart(this.ConvertToMSG));
 								}
-								else if(this.iMboxMDocuments == 4)
+								else if(this.iOutputFormat == 4)
 								{
 									oThread = new Thread(new ThreadStart(this.ConvertToPDF));
 								}
-								else if(this.iMboxMDocuments == 5)
+								else if(this.iOutputFormat == 5)
 								{
 									oThread = new Thread(new ThreadStart(this.ConvertToMBOX));
 								}
-								else if(this.iMboxMDocuments == 6 ||  this.iMboxMDocuments == 7)
+								else if(this.iOutputFormat == 6 ||  this.iOutputFormat == 7)
 								{		
 									oThread = new Thread(new ThreadStart(this.ConvertToMHTML));
 								}                                           
@@ -1541,13 +1541,13 @@ namespace Mbox2Pst
 
 		private void cbFormat_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			this.iMboxFolders = this.cbFormat.SelectedIndex; 
+			this.iNamingRule = this.cbFormat.SelectedIndex; 
 		}
 
 		private void picSaveFileDiff_Click(object sender, EventArgs e)
 		{
 			string Pathname,strPath;
-			if(this.iMboxMDocuments != 0)
+			if(this.iOutputFormat != 0)
 			{
 				this.txtOut.Text = string.Empty;
 				this.folderBrowserDialog.SelectedPath = string.Empty;
@@ -1563,7 +1563,7 @@ namespace Mbox2Pst
 				strOutputType = StringResources.GetString(6817);
 				return;
 			}
-			if(this.iMboxMDocuments == 0)
+			if(this.iOutputFormat == 0)
 			{
 				//Save PST file
 				txtOut.Text = string.Empty;
@@ -1630,8 +1630,8 @@ namespace Mbox2Pst
 		private void cbFileFormat_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			this.txtOut.Text = "";
-			this.iMboxMDocuments = this.cbFileFormat.SelectedIndex;
-			if(this.iMboxMDocuments == 0)
+			this.iOutputFormat = this.cbFileFormat.SelectedIndex;
+			if(this.iOutputFormat == 0)
 			{
 				this.cbFormat.Enabled=false;
 			}
