@@ -1393,11 +1393,11 @@ namespace Mbox2Pst
 			}
 		}
 
-		private void etFiles_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
+		private void saveFileDialog1_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 		}
 
-		private void pictureBox1_Click(object sender, System.EventArgs e)
+		private void btnOpen1_Click(object sender, System.EventArgs e)
 		{
 			try
 			{
@@ -1544,7 +1544,7 @@ namespace Mbox2Pst
 			this.iNamingRule = this.cbFormat.SelectedIndex; 
 		}
 
-		private void picSaveFileDiff_Click(object sender, EventArgs e)
+		private void btnSaveOutput_Click(object sender, EventArgs e)
 		{
 			string Pathname,strPath;
 			if(this.iOutputFormat != 0)
@@ -1601,12 +1601,12 @@ namespace Mbox2Pst
 			DialogResult dlgResult = (new About()).ShowDialog();
 		}
 
-		private void picControlBox_Click(object sender, EventArgs e)
+		private void picBuy_Click(object sender, EventArgs e)
 		{
 			Process oLaunchfire = System.Diagnostics.Process.Start("http://www.vendor.example");
 		}
 
-		private void picSaveFileSelected_Click(object sender, EventArgs e)
+		private void picHelp_Click(object sender, EventArgs e)
 		{
 			Process oLaunchfire1 = System.Diagnostics.Process.Start("http://www.vendor.example/mbox2pst/howto.txt");
 		}
@@ -1711,7 +1711,7 @@ namespace Mbox2Pst
 			// saveFileDialog1
 			// 
 			this.saveFileDialog1.Filter = StringResources.GetString(2719);
-			this.saveFileDialog1.FileOk += new System.ComponentModel.CancelEventHandler(this.etFiles_FileOk);
+			this.saveFileDialog1.FileOk += new System.ComponentModel.CancelEventHandler(this.saveFileDialog1_FileOk);
 			// 
 			// rdBtnSavePSTFile
 			// 
@@ -1851,7 +1851,7 @@ namespace Mbox2Pst
 			this.btnOpen1.Size = new System.Drawing.Size(104, 34);
 			this.btnOpen1.TabIndex = 68;
 			this.btnOpen1.TabStop = false;
-			this.btnOpen1.Click += new System.EventHandler(this.pictureBox1_Click);
+			this.btnOpen1.Click += new System.EventHandler(this.btnOpen1_Click);
 			// 
 			// btnSaveOutput
 			// 
@@ -1862,7 +1862,7 @@ namespace Mbox2Pst
 			this.btnSaveOutput.Size = new System.Drawing.Size(104, 34);
 			this.btnSaveOutput.TabIndex = 69;
 			this.btnSaveOutput.TabStop = false;
-			this.btnSaveOutput.Click += new System.EventHandler(this.picSaveFileDiff_Click);
+			this.btnSaveOutput.Click += new System.EventHandler(this.btnSaveOutput_Click);
 			// 
 			// picBuy
 			// 
@@ -1873,7 +1873,7 @@ namespace Mbox2Pst
 			this.picBuy.Size = new System.Drawing.Size(105, 29);
 			this.picBuy.TabIndex = 70;
 			this.picBuy.TabStop = false;
-			this.picBuy.Click += new System.EventHandler(this.picControlBox_Click);
+			this.picBuy.Click += new System.EventHandler(this.picBuy_Click);
 			// 
 			// picAbout
 			// 
@@ -1906,7 +1906,7 @@ namespace Mbox2Pst
 			this.picHelp.Size = new System.Drawing.Size(22, 22);
 			this.picHelp.TabIndex = 73;
 			this.picHelp.TabStop = false;
-			this.picHelp.Click += new System.EventHandler(this.picSaveFileSelected_Click);
+			this.picHelp.Click += new System.EventHandler(this.picHelp_Click);
 			// 
 			// picStart
 			// 

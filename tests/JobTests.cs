@@ -74,7 +74,7 @@ namespace Mbox2Pst.Tests
 				string strOutput = Data.NewFolder();
 				oWindow.Field<ComboBox>("cbFileFormat").SelectedIndex = 6;
 				oWindow.FolderToPick = strOutput;
-				oWindow.Click("picSaveFileDiff_Click");
+				oWindow.Click("btnSaveOutput_Click");
 				string strFolder = Directory.GetDirectories(strOutput).Single();
 				Assert.StartsWith("Mbox2Mixed_Conversion", Path.GetFileName(strFolder));
 				Assert.Equal(strOutput + "\\" + Path.GetFileName(strFolder), oWindow.Field<TextBox>("txtOut").Text);
@@ -208,7 +208,7 @@ namespace Mbox2Pst.Tests
 				oWindow.Field<ComboBox>("cbFileFormat").SelectedIndex = 1;
 				string strOutput = Data.NewFolder();
 				oWindow.FolderToPick = strOutput;
-				oWindow.Click("picSaveFileDiff_Click");
+				oWindow.Click("btnSaveOutput_Click");
 				oWindow.Click("btrn_Click");
 				oWindow.Click("btnCancelSaving_Click");
 				oWindow.WaitForConversion();

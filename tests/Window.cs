@@ -85,7 +85,7 @@ namespace Mbox2Pst.Tests
 		{
 			this.FolderToPick = strFolder;
 			this.Field<FolderBrowserDialog>("folderBrowserDialog").SelectedPath = strFolder;
-			this.Click("pictureBox1_Click");
+			this.Click("btnOpen1_Click");
 		}
 
 		// Chooses the output kind and naming rule, the output folder, then starts and waits.
@@ -96,7 +96,7 @@ namespace Mbox2Pst.Tests
 			this.Field<ComboBox>("cbFileFormat").SelectedIndex = iKind;
 			this.Field<ComboBox>("cbFormat").SelectedIndex = iRule;
 			this.FolderToPick = strOutput;
-			this.Click("picSaveFileDiff_Click");
+			this.Click("btnSaveOutput_Click");
 			this.Click("btrn_Click");
 			this.WaitForConversion();
 			return Directory.GetDirectories(strOutput).Single();
