@@ -250,9 +250,9 @@ namespace Mbox2Pst
 			//Eliminate invalid characters from subject
 			try
 			{
-				if(lMessage.Subject.ToString().Length > 0)
+				if(lMessage.Subject.Length > 0)
 				{
-					strSubject = lMessage.Subject.ToString();
+					strSubject = lMessage.Subject;
 					strSubject = strSubject.Replace(':', '_');
 					strSubject = strSubject.Replace('*', '_');
 					strSubject = strSubject.Replace('?', '_');
@@ -273,9 +273,9 @@ namespace Mbox2Pst
 			//Eliminate invalid characters from sender
 			try
 			{
-				if(((Aspose.Email.Mail.MailAddress)lMessage.From).ToString().Length > 0)
+				if(lMessage.From.ToString().Length > 0)
 				{
-					strFrom = ((Aspose.Email.Mail.MailAddress)lMessage.From).ToString();
+					strFrom = lMessage.From.ToString();
 					strFrom = strFrom.Replace(':', '_');
 					strFrom = strFrom.Replace('*', '_');
 					strFrom = strFrom.Replace('?', '_');
@@ -578,9 +578,9 @@ namespace Mbox2Pst
 											}
 											try
 											{
-												if(((Aspose.Email.Mail.MailAddress)lEmailMsg.From).ToString().Length > 0)
+												if(lEmailMsg.From.ToString().Length > 0)
 													strHtmlTag += "<b>From: </b>"
-														+ System.Net.WebUtility.HtmlEncode(((Aspose.Email.Mail.MailAddress)lEmailMsg.From).ToString())
+														+ System.Net.WebUtility.HtmlEncode(lEmailMsg.From.ToString())
 														+ "</p>";
 											}
 											catch
@@ -588,9 +588,9 @@ namespace Mbox2Pst
 											}
 											try
 											{
-												if(((Aspose.Email.Mail.MailAddressCollection)lEmailMsg.To).ToString().Length > 0)
+												if(lEmailMsg.To.ToString().Length > 0)
 													strHtmlTag +=  "<b>To: </b>"
-														+ System.Net.WebUtility.HtmlEncode(((Aspose.Email.Mail.MailAddressCollection)lEmailMsg.To).ToString())
+														+ System.Net.WebUtility.HtmlEncode(lEmailMsg.To.ToString())
 														+ "</p>";
 											}
 											catch
@@ -598,10 +598,10 @@ namespace Mbox2Pst
 											}
 											try
 											{
-												int iNrOfAddr = (lEmailMsg.CC).Count;
+												int iNrOfAddr = lEmailMsg.CC.Count;
 												if(iNrOfAddr > 0)
 													strHtmlTag +=  "<b>CC: </b>"
-														+ System.Net.WebUtility.HtmlEncode(((Aspose.Email.Mail.MailAddressCollection)lEmailMsg.CC).ToString())
+														+ System.Net.WebUtility.HtmlEncode(lEmailMsg.CC.ToString())
 														+ "</p>";
 											}
 											catch
@@ -609,10 +609,10 @@ namespace Mbox2Pst
 											}
 											try
 											{
-												int iNrOfAddr = (lEmailMsg.Bcc).Count;
+												int iNrOfAddr = lEmailMsg.Bcc.Count;
 												if(iNrOfAddr > 0)
 													strHtmlTag +=  "<b>BCC: </b>"
-														+ System.Net.WebUtility.HtmlEncode(((Aspose.Email.Mail.MailAddressCollection)lEmailMsg.Bcc).ToString())
+														+ System.Net.WebUtility.HtmlEncode(lEmailMsg.Bcc.ToString())
 														+ "</p>";
 											}
 											catch
@@ -620,9 +620,9 @@ namespace Mbox2Pst
 											}
 											try
 											{
-												if(lEmailMsg.Subject.ToString().Length > 0)
+												if(lEmailMsg.Subject.Length > 0)
 													strHtmlTag +=  "<p> <b>Subject: </b>"
-														+ lEmailMsg.Subject.ToString()
+														+ lEmailMsg.Subject
 														+ "</p>";
 											}
 											catch
@@ -631,7 +631,7 @@ namespace Mbox2Pst
 
 											if(strAttachments.Length > 0)
 												strHtmlTag +=  "<p> <b>Attachments: </b>"
-													+ strAttachments.ToString()
+													+ strAttachments
 													+ "</p>";
 											strHtmlTag += "<pre style=\"word-wrap: break-word;\">";
 											strHtmlTag += Encoding.UTF8.GetString(bHtmlData);
@@ -738,9 +738,9 @@ namespace Mbox2Pst
 										}
 										try
 										{
-											if(((Aspose.Email.Mail.MailAddress)lEmailMsg.From).ToString().Length > 0)
+											if(lEmailMsg.From.ToString().Length > 0)
 												strHtmlTag1 += "<b>From: </b>"
-													+ System.Net.WebUtility.HtmlEncode(((Aspose.Email.Mail.MailAddress)lEmailMsg.From).ToString())
+													+ System.Net.WebUtility.HtmlEncode(lEmailMsg.From.ToString())
 													+ "</p>";
 										}
 										catch
@@ -748,9 +748,9 @@ namespace Mbox2Pst
 										}
 										try
 										{
-											if(((Aspose.Email.Mail.MailAddressCollection)lEmailMsg.To).ToString().Length > 0)
+											if(lEmailMsg.To.ToString().Length > 0)
 												strHtmlTag1 +=  "<b>To: </b>"
-													+ System.Net.WebUtility.HtmlEncode(((Aspose.Email.Mail.MailAddressCollection)lEmailMsg.To).ToString())
+													+ System.Net.WebUtility.HtmlEncode(lEmailMsg.To.ToString())
 													+ "</p>";
 										}
 										catch
@@ -758,10 +758,10 @@ namespace Mbox2Pst
 										}
 										try
 										{
-											int iNrOfAddr1 = (lEmailMsg.CC).Count;
+											int iNrOfAddr1 = lEmailMsg.CC.Count;
 											if(iNrOfAddr1 > 0)
 												strHtmlTag1 +=  "<b>CC: </b>"
-													+ System.Net.WebUtility.HtmlEncode(((Aspose.Email.Mail.MailAddressCollection)lEmailMsg.CC).ToString())
+													+ System.Net.WebUtility.HtmlEncode(lEmailMsg.CC.ToString())
 													+ "</p>";
 										}
 										catch
@@ -769,10 +769,10 @@ namespace Mbox2Pst
 										}
 										try
 										{
-											int iNrOfAddr1 = (lEmailMsg.Bcc).Count;
+											int iNrOfAddr1 = lEmailMsg.Bcc.Count;
 											if(iNrOfAddr1 > 0)
 												strHtmlTag1 +=  "<b>BCC: </b>"
-													+ System.Net.WebUtility.HtmlEncode(((Aspose.Email.Mail.MailAddressCollection)lEmailMsg.Bcc).ToString())
+													+ System.Net.WebUtility.HtmlEncode(lEmailMsg.Bcc.ToString())
 													+ "</p>";
 										}
 										catch
@@ -780,9 +780,9 @@ namespace Mbox2Pst
 										}
 										try
 										{
-											if(lEmailMsg.Subject.ToString().Length > 0)
+											if(lEmailMsg.Subject.Length > 0)
 												strHtmlTag1 +=  "<p> <b>Subject: </b>"
-													+ lEmailMsg.Subject.ToString()
+													+ lEmailMsg.Subject
 													+ "</p>";
 										}
 										catch
@@ -791,7 +791,7 @@ namespace Mbox2Pst
 
 										if(strAttachments1.Length > 0)
 											strHtmlTag1 +=  "<p> <b>Attachments: </b>"
-												+ strAttachments1.ToString()
+												+ strAttachments1
 												+ "</p>";
 										strHtmlTag1 += "<pre style=\"word-wrap: break-word;\">";
 										strHtmlTag1 += Encoding.UTF8.GetString(bHtmlData);
