@@ -389,7 +389,7 @@ namespace Mbox2Pst
 				string strOutputPath = this.txtOut.Text.Trim();
 
 				ResetIt();
-				DialogResult dlgRes = TopMostMessageBox.Show (strMsg,strAppPath);
+				TopMostMessageBox.Show (strMsg,strAppPath);
 
 				if(this.isTrailVersion)
 				{
@@ -409,7 +409,7 @@ namespace Mbox2Pst
 			}
 			catch (Exception ex)
 			{
-				DialogResult dlgRes = MessageBox.Show(ex.Message);
+				MessageBox.Show(ex.Message);
 			}
 		}
 		public void ReadFolderStructure(int iSavingType, int iSourceFileNo, FolderInfo folderInfo_Write, string folderPath, MboxrdStorageWriter mboxrdStorageWriter)
@@ -443,7 +443,7 @@ namespace Mbox2Pst
 								//Check for saving options
 								if(iSavingType == 0)
 								{
-									string strTmp = folderInfo_Write.AddMessage(newMessage);
+									folderInfo_Write.AddMessage(newMessage);
 								}
 								else if(iSavingType == 1)
 								{
@@ -962,7 +962,7 @@ namespace Mbox2Pst
 					}
 					//Create Subfolder for each mbox file
 					string strSubFolderPath = this.txtOut.Text + '\\' + strSubFolderName;
-					DirectoryInfo dirInfoSubFolder = System.IO.Directory.CreateDirectory(strSubFolderPath); 
+					System.IO.Directory.CreateDirectory(strSubFolderPath); 
 					pBar_Increment(iFileIndex+1);
 					ReadFolderStructure(2,iFileIndex,null,strSubFolderPath,null);
 
@@ -1027,7 +1027,7 @@ namespace Mbox2Pst
 				string strOutputPath = this.txtOut.Text.Trim();
 
 				ResetIt();
-				DialogResult dlgres = TopMostMessageBox.Show (strMsg ,strAppPath);
+				TopMostMessageBox.Show (strMsg ,strAppPath);
 				if(this.isTrailVersion)
 				{
 					strMsg = "First 50 messages are converted";
@@ -1064,7 +1064,7 @@ namespace Mbox2Pst
 					}
 					//Create Subfolder for each mbox file
 					string strSubFolderPath = this.txtOut.Text + '\\' + strSubFolderName;
-					DirectoryInfo info = System.IO.Directory.CreateDirectory(strSubFolderPath); 
+					System.IO.Directory.CreateDirectory(strSubFolderPath); 
 					pBar_Increment(iFileIndex+1);
 					ReadFolderStructure(5,iFileIndex,null,strSubFolderPath,null);
 					iFileIndex++;
@@ -1093,7 +1093,7 @@ namespace Mbox2Pst
 			}
 			catch (Exception ex)
 			{
-				DialogResult dlgRes = MessageBox.Show(ex.Message);
+				MessageBox.Show(ex.Message);
 			}
 		}
 		private void ConvertToMBOX()
@@ -1114,7 +1114,7 @@ namespace Mbox2Pst
 					}
 					//Create Subfolder for each mbox file
 					string strSubFolderPath = this.txtOut.Text + '\\' + strSubFolderName;
-					DirectoryInfo info = System.IO.Directory.CreateDirectory(strSubFolderPath); 
+					System.IO.Directory.CreateDirectory(strSubFolderPath); 
 					pBar_Increment(iFileIndex+1);
 					string strMboxPath = strSubFolderPath + '\\' + strSubFolderName + StringResources.GetString(2625);
 					MboxrdStorageWriter mboxWriter = new MboxrdStorageWriter(strMboxPath, false);
@@ -1130,7 +1130,7 @@ namespace Mbox2Pst
 				strMsg += "\nPlease find the output files at following location : " + this.txtOut.Text.Trim() ;
 				string strOutputPath = this.txtOut.Text.Trim();
 				ResetIt();
-				DialogResult dlgres = TopMostMessageBox.Show(strMsg,strAppPath) ;
+				TopMostMessageBox.Show(strMsg,strAppPath) ;
 				if(this.isTrailVersion)
 				{
 					strMsg = "First 50 messages are converted";
@@ -1146,7 +1146,7 @@ namespace Mbox2Pst
 			}
 			catch (Exception ex)
 			{
-				DialogResult dlgRes = MessageBox.Show(ex.Message);
+				MessageBox.Show(ex.Message);
 			}
 		}
 		private void ConvertToMHTML()
@@ -1167,7 +1167,7 @@ namespace Mbox2Pst
 					}
 					//Create Subfolder for each mbox file
 					string strSubFolderPath = this.txtOut.Text + '\\' + strSubFolderName;
-					DirectoryInfo dirInfoSubFolder = System.IO.Directory.CreateDirectory(strSubFolderPath); 
+					System.IO.Directory.CreateDirectory(strSubFolderPath); 
 					pBar_Increment(iFileIndex+1);
 					ReadFolderStructure(3,iFileIndex,null,strSubFolderPath,null);
 					iFileIndex++;
@@ -1198,7 +1198,7 @@ namespace Mbox2Pst
 			}
 			catch (Exception ex)
 			{
-				DialogResult dlgRes = MessageBox.Show(ex.Message);
+				MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -1351,8 +1351,7 @@ namespace Mbox2Pst
 			int iIndex = strLongPath.LastIndexOf("\\");
 			if(iIndex != -1)
 			{
-				string strShortName = strLongPath.Substring(iIndex + 1,strLongPath.Length - iIndex - 1);
-				return strShortName;
+				return strLongPath.Substring(iIndex + 1,strLongPath.Length - iIndex - 1);
 			}
 			else
 				return strLongPath;
@@ -1459,7 +1458,7 @@ namespace Mbox2Pst
 					{
 						string strMessage = "Please add the mbox file(s) for conversion";
 						MessageBoxButtons btns = MessageBoxButtons.OK;
-						DialogResult dgrUserSel = MessageBox.Show(strMessage,strAppPath, btns,MessageBoxIcon.Exclamation);
+						MessageBox.Show(strMessage,strAppPath, btns,MessageBoxIcon.Exclamation);
 						return;
 					}
 					else
@@ -1526,7 +1525,7 @@ namespace Mbox2Pst
 			}
 			catch(Exception ex)
 			{
-				DialogResult dlgRes = MessageBox.Show(ex.ToString());
+				MessageBox.Show(ex.ToString());
 			}
 		}
 		private void btnSave1_Click(object sender, EventArgs e)
@@ -1558,7 +1557,7 @@ namespace Mbox2Pst
 				strPath = DateTime.Now.ToString("yyyyMMMddmmss");
 				Pathname = this.folderBrowserDialog.SelectedPath;
 				Pathname += "\\" +  "Mbox2Mixed_Conversion" + strPath;
-				DirectoryInfo dirInfo = System.IO.Directory.CreateDirectory(Pathname);
+				System.IO.Directory.CreateDirectory(Pathname);
 				this.txtOut.Text = Pathname;
 				strOutputType = StringResources.GetString(6817);
 				return;
@@ -1598,17 +1597,17 @@ namespace Mbox2Pst
 
 		private void btAbout_Click(object sender, EventArgs e)
 		{
-			DialogResult dlgResult = (new About()).ShowDialog();
+			new About().ShowDialog();
 		}
 
 		private void picBuy_Click(object sender, EventArgs e)
 		{
-			Process oLaunchfire = System.Diagnostics.Process.Start("http://www.vendor.example");
+			System.Diagnostics.Process.Start("http://www.vendor.example");
 		}
 
 		private void picHelp_Click(object sender, EventArgs e)
 		{
-			Process oLaunchfire1 = System.Diagnostics.Process.Start("http://www.vendor.example/mbox2pst/howto.txt");
+			System.Diagnostics.Process.Start("http://www.vendor.example/mbox2pst/howto.txt");
 		}
 
 		private void btnCancelSaving_Click(object sender, EventArgs e)
