@@ -1379,11 +1379,11 @@ namespace Mbox2Pst
 			if(dgrUserSel == DialogResult.Yes)
 			{
 				Process[] lstProc = Process.GetProcesses();
-				foreach(Process var in lstProc)
+				foreach(Process oProcess in lstProc)
 				{
-					string progName = var.ProcessName.ToLower();
+					string progName = oProcess.ProcessName.ToLower();
 					if(progName.Contains("mbox2pst"))
-						var.Kill();
+						oProcess.Kill();
 				}
 			}
 			else
@@ -1586,11 +1586,11 @@ namespace Mbox2Pst
 			if(dgrUserSel == DialogResult.Yes)
 			{
 				Process[] lstProc = Process.GetProcesses();
-				foreach(Process var in lstProc)
+				foreach(Process oProcess in lstProc)
 				{
-					string progName = var.ProcessName.ToLower();
+					string progName = oProcess.ProcessName.ToLower();
 					if(progName.Contains("mbox2pst"))
-						var.Kill();
+						oProcess.Kill();
 				}
 			}
 		}
