@@ -94,7 +94,7 @@ namespace Mbox2Pst
 
 		#region Methods
 
-		private void Fill_Dda()
+		private void Fill_Grid()
 		{
 			dgInbFiles.DataSource = EmptyDList();
 			dgInbFiles.Columns[0].HeaderText = "Name";
@@ -120,7 +120,7 @@ namespace Mbox2Pst
 				components.Dispose();
 			base.Dispose( disposing );
 		}
-		private void fnFill_Dda(string strScanPath,string[] FilesName)
+		private void fnFill_Grid(string strScanPath,string[] FilesName)
 		{
 			string FileName;
 			MessageFile oCF = null;
@@ -176,7 +176,7 @@ namespace Mbox2Pst
 		{
 			GetRegVersion();
 			setProc();
-			Fill_Dda();
+			Fill_Grid();
 		}
 
 		private bool GetRegVersion()
@@ -400,7 +400,7 @@ namespace Mbox2Pst
 				//show the folder
 				try
 				{
-					System.Diagnostics.Process.Start(this.fnGetPathPool(strOutputPath));
+					System.Diagnostics.Process.Start(this.fnGetFolderPath(strOutputPath));
 				}
 				catch
 				{
@@ -985,7 +985,7 @@ namespace Mbox2Pst
 				}
 				try
 				{
-					System.Diagnostics.Process.Start(this.fnGetPathPool(strOutputPath));
+					System.Diagnostics.Process.Start(this.fnGetFolderPath(strOutputPath));
 				}
 				catch
 				{
@@ -1035,7 +1035,7 @@ namespace Mbox2Pst
 				}
 				try
 				{
-					System.Diagnostics.Process.Start(this.fnGetPathPool(strOutputPath));
+					System.Diagnostics.Process.Start(this.fnGetFolderPath(strOutputPath));
 				}
 				catch
 				{
@@ -1085,7 +1085,7 @@ namespace Mbox2Pst
 				}
 				try
 				{
-					System.Diagnostics.Process.Start(this.fnGetPathPool(strOutputPath));
+					System.Diagnostics.Process.Start(this.fnGetFolderPath(strOutputPath));
 				}
 				catch
 				{
@@ -1138,7 +1138,7 @@ namespace Mbox2Pst
 				}
 				try
 				{
-					System.Diagnostics.Process.Start(this.fnGetPathPool(strOutputPath));
+					System.Diagnostics.Process.Start(this.fnGetFolderPath(strOutputPath));
 				}
 				catch
 				{
@@ -1189,7 +1189,7 @@ namespace Mbox2Pst
 				}
 				try
 				{
-					System.Diagnostics.Process.Start(this.fnGetPathPool(strOutputPath));
+					System.Diagnostics.Process.Start(this.fnGetFolderPath(strOutputPath));
 				}
 				catch
 				{
@@ -1318,7 +1318,7 @@ namespace Mbox2Pst
 					this.arrFilNames.Clear();
 					this.txtInb.Text = String.Empty;
 					this.txtOut.Text = string.Empty;
-					Fill_Dda();
+					Fill_Grid();
 					//Reset Controls 
 					this.pBar.Value = 0;
 					this.pBar.Visible = false;
@@ -1356,7 +1356,7 @@ namespace Mbox2Pst
 			else
 				return strLongPath;
 		}
-		private string fnGetPathPool(string strLongPath)
+		private string fnGetFolderPath(string strLongPath)
 		{   //only returns the  path
 			int iIndex = strLongPath.LastIndexOf(Path.DirectorySeparatorChar);
 			return iIndex != -1 ? strLongPath.Substring(0,iIndex) : strLongPath; 
